@@ -230,7 +230,7 @@ public class LevelController : MonoBehaviour
             {
                 if (this.scoreCounter < 1500)
                 {
-                    message.Type = NotificationType.OnSpawnEnemy;
+                    message.type = NotificationType.OnSpawnEnemy;
 
                     if (Random.Range(0, 100) > 80)
                     {
@@ -239,7 +239,7 @@ public class LevelController : MonoBehaviour
                 }
                 else
                 {
-                    message.Type = NotificationType.OnSpawnMultipleEnemies;
+                    message.type = NotificationType.OnSpawnMultipleEnemies;
                     EnemyMinSpawnTime = 0.5f;
                     EnemyMaxSpawnTime = 2f;
 
