@@ -85,9 +85,9 @@ public class MenuTests : GameTest
 		Assert.Equal(0, Player.PlayerAirplane);
 		Assert.Equal(0, Player.ThirdPlanePurchased + Player.FourthPlanePurchased + Player.UnlockAllPurchased);
 
-		Player.FourthPlanePurchased = 1;
-		Click("Lock3");
-		Assert.Equal(3, Player.PlayerAirplane);
+		Player.ThirdPlanePurchased = 1;
+		Click("Lock2");
+		Assert.Equal(2, Player.PlayerAirplane);
 		Frames(0.6f);
 		Assert.Equal("Shop", Application.loadedLevelName);
 	}
