@@ -108,24 +108,15 @@ namespace UnityEngine
 				Engine.Send(behaviour, methodName);
 		}
 
+		// active scene objects only
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject go in Engine.objects)
-			{
-				if (go.name == name && go.inScene && go.activeInHierarchy)
-					return go;
-			}
-			return null;
+			return Engine.objects.Find(go => go.name == name && go.inScene && go.activeInHierarchy);
 		}
 
 		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			foreach (GameObject go in Engine.objects)
-			{
-				if (go.tag == tag && go.inScene && go.activeInHierarchy)
-					return go;
-			}
-			return null;
+			return Engine.objects.Find(go => go.tag == tag && go.inScene && go.activeInHierarchy);
 		}
 	}
 }
