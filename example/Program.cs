@@ -121,13 +121,15 @@ public static class Program
 		}
 	}
 
-	private static void Frames(float seconds)
+	// the frames of that many seconds
+	public static void Frames(float seconds)
 	{
-		for (float t = 0f; t < seconds; t += FrameTime)
+		for (int i = (int)System.Math.Round(seconds / FrameTime); i > 0; i--)
 			Engine.Frame(FrameTime);
 	}
 
-	private static void Touch(Vector2 position, TouchPhase phase)
+	// a touch for one frame
+	public static void Touch(Vector2 position, TouchPhase phase)
 	{
 		Touch touch = new Touch();
 		touch.position = position;
@@ -137,12 +139,12 @@ public static class Program
 		Input.touches = new Touch[0];
 	}
 
-	private static T Find<T>(string name) where T : Component
+	public static T Find<T>(string name) where T : Component
 	{
 		return GameObject.Find(name).GetComponentInChildren<T>();
 	}
 
-	private static string Label(string name)
+	public static string Label(string name)
 	{
 		return Find<UILabel>(name).text;
 	}

@@ -12,7 +12,7 @@ public class SceneFade : MonoBehaviour
 	private UIWidget fade;
 	private float fromAlpha = 0f;
 	private float toAlpha = 0f;
-	private float fadeTime = 0f;
+	private float duration = 0f;
 	private float elapsedTime = 0f;
 	private bool fading = false;
 
@@ -27,7 +27,7 @@ public class SceneFade : MonoBehaviour
 			return;
 
 		elapsedTime += Time.deltaTime;
-		float t = fadeTime > 0f ? elapsedTime / fadeTime : 1f;
+		float t = duration > 0f ? elapsedTime / duration : 1f;
 		SetAlpha(Mathf.Lerp(fromAlpha, toAlpha, t));
 
 		if (t >= 1f)
@@ -67,7 +67,7 @@ public class SceneFade : MonoBehaviour
 	{
 		fromAlpha = from;
 		toAlpha = to;
-		fadeTime = time;
+		duration = time;
 		elapsedTime = 0f;
 		fading = true;
 		SetAlpha(from);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 // Gameplay, game over, enemies, terrain and effects, through the example's GamePlay scene. The posts of parts
 // this commit doesn't hold (the player's hits and death, coins, the accelerate button) are made here.
@@ -31,13 +32,6 @@ public class GamePlayTests : GameTest
 	{
 		Post(new Notification(NotificationType.OnPlayerDestroyed));
 		Frames(level.TimeBeforeDeath + 0.2f);
-	}
-
-	private static void Touch(float x, TouchPhase phase)
-	{
-		Input.touches = new Touch[] { new Touch { position = new Vector2(x, Screen.height / 2), phase = phase } };
-		Engine.Frame(Step);
-		Input.touches = new Touch[0];
 	}
 
 	private static void AssertNear(Vector3 expected, Vector3 actual)
@@ -158,13 +152,13 @@ public class GamePlayTests : GameTest
 		List<bool> fire = Listen(NotificationType.OnTouchedScreenFire, note => ((BoolNotification)note).varBool);
 		List<bool> accel = Listen(NotificationType.OnTouchedScreenAccel, note => ((BoolNotification)note).varBool);
 
-		Touch(Screen.width * 0.75f, TouchPhase.Began);
+		Touch(new Vector2(Screen.width * 0.75f, Screen.height / 2), TouchPhase.Began);
 		Assert.Equal(new[] { true }, fire);
 		Frames(0.2f);
 		Assert.Equal(new[] { true, false }, fire);
-		Touch(Screen.width * 0.25f, TouchPhase.Began);
+		Touch(new Vector2(Screen.width * 0.25f, Screen.height / 2), TouchPhase.Began);
 		Assert.Equal(2, fire.Count);
-		Touch(Screen.width * 0.25f, TouchPhase.Ended);
+		Touch(new Vector2(Screen.width * 0.25f, Screen.height / 2), TouchPhase.Ended);
 		Assert.Equal(new[] { true, false, false }, fire);
 
 		Post(new BoolNotification(NotificationType.OnNitroAccel, true));

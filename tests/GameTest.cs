@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 // the scripts share static state
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -53,22 +54,6 @@ public abstract class GameTest
 		Application.LoadLevel(scene);
 		Engine.Frame(Step);
 		Engine.Frame(Step);
-	}
-
-	protected static void Frames(float seconds)
-	{
-		for (int i = (int)Math.Round(seconds / Step); i > 0; i--)
-			Engine.Frame(Step);
-	}
-
-	protected static T Find<T>(string name) where T : Component
-	{
-		return GameObject.Find(name).GetComponentInChildren<T>();
-	}
-
-	protected static string Text(string name)
-	{
-		return Find<UILabel>(name).text;
 	}
 
 	protected static void Click(string name)

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Program;
 
 // Menus, shop, tutorial and saved progress, through the example's scenes.
 public class MenuTests : GameTest
@@ -23,11 +24,11 @@ public class MenuTests : GameTest
 		Player.SoundOption = SingletonPlayerPref.SoundOff;
 		Load("MainMenu");
 
-		Assert.Equal("120", Text("Coins"));
+		Assert.Equal("120", Label("Coins"));
 		Assert.Equal("icono-estrella-paso-3", Level("Nitro"));
 		Assert.Equal("icono-estrella-paso-2", Level("Magnet"));
 		Assert.Equal("icono-estrella-paso-5", Level("DoubleScore"));
-		Assert.Equal("900", Text("TextScore"));
+		Assert.Equal("900", Label("TextScore"));
 		Assert.True(Find<MusicManager>("MusicManager").IsMusicPlaying());
 		Assert.True(AudioListener.pause);
 	}
@@ -46,7 +47,7 @@ public class MenuTests : GameTest
 
 		Player.HighScore = 700;
 		Post(new Notification(NotificationType.OnScoreLoaded));
-		Assert.Equal("700", Text("TextScore"));
+		Assert.Equal("700", Label("TextScore"));
 	}
 
 	[Fact]
@@ -133,11 +134,11 @@ public class MenuTests : GameTest
 		Player.FirstScoreLevel = 8;
 		Load("Shop");
 
-		Assert.Equal("40", Text("Coins"));
+		Assert.Equal("40", Label("Coins"));
 		Assert.Equal("icono-estrella-paso-4", Find<UISprite>("MagnetProgress").spriteName);
-		Assert.Equal("25", Text("UpgradeNitro"));
-		Assert.Equal("150", Text("UpgradeMagnet"));
-		Assert.Equal("---", Text("UpgradeDoubleScore"));
+		Assert.Equal("25", Label("UpgradeNitro"));
+		Assert.Equal("150", Label("UpgradeMagnet"));
+		Assert.Equal("---", Label("UpgradeDoubleScore"));
 		Assert.Equal(UIButtonColor.State.Disabled, Find<UIButton>("UpgradeDoubleScore").state);
 		Assert.False(Find<Collider>("UpgradeDoubleScore").enabled);
 	}
@@ -146,7 +147,7 @@ public class MenuTests : GameTest
 	public void NoAdsShowsBuyItsPriceOrDone()
 	{
 		Load("Shop");
-		Assert.Equal("BUY", Text("NoAds"));
+		Assert.Equal("BUY", Label("NoAds"));
 		Assert.True(Store.storeRequested);
 		Click("NoAds");
 		Assert.Equal("com.wellanorgames.skywarsfree.noads", Store.requestedSKU);
@@ -157,12 +158,12 @@ public class MenuTests : GameTest
 		Store.inventory.products.Add(new GoogleProductTemplate { SKU = "com.wellanorgames.skywarsfree.noads", price = "$0.99" });
 		Store.storeRequested = false;
 		Load("Shop");
-		Assert.Equal("$0.99", Text("NoAds"));
+		Assert.Equal("$0.99", Label("NoAds"));
 		Assert.False(Store.storeRequested);
 
 		Player.NoAdsPurchased = 1;
 		Load("Shop");
-		Assert.Equal("DONE!", Text("NoAds"));
+		Assert.Equal("DONE!", Label("NoAds"));
 		Assert.False(Find<Collider>("NoAds").enabled);
 	}
 
@@ -174,13 +175,13 @@ public class MenuTests : GameTest
 		List<string> prices = new List<string>();
 		for (int i = 0; i < 9; i++)
 		{
-			prices.Add(Text("UpgradeNitro"));
+			prices.Add(Label("UpgradeNitro"));
 			Click("UpgradeNitro");
 		}
 
 		Assert.Equal(new[] { "25", "50", "75", "100", "150", "200", "250", "300", "---" }, prices);
 		Assert.Equal(850, Player.Coins);
-		Assert.Equal("850", Text("Coins"));
+		Assert.Equal("850", Label("Coins"));
 		Assert.Equal("icono-estrella-paso-8", Find<UISprite>("NitroProgress").spriteName);
 		Assert.Equal(8, PlayerPrefs.GetInt("1NL"));
 		Assert.Equal(850, PlayerPrefs.GetInt("Coins"));
@@ -192,7 +193,7 @@ public class MenuTests : GameTest
 		Assert.Equal(800, PlayerPrefs.GetInt("Coins"));
 		Assert.Equal(1, PlayerPrefs.GetInt("1ML"));
 		Assert.Equal(1, PlayerPrefs.GetInt("1SL"));
-		Assert.Equal("50", Text("UpgradeDoubleScore"));
+		Assert.Equal("50", Label("UpgradeDoubleScore"));
 	}
 
 	[Fact]
@@ -224,7 +225,7 @@ public class MenuTests : GameTest
 
 		Post(new BoolNotification(NotificationType.OnVideoShown, true));
 		Assert.Equal(25, PlayerPrefs.GetInt("Coins"));
-		Assert.Equal("25", Text("Coins"));
+		Assert.Equal("25", Label("Coins"));
 		ShopMenu shop = Find<ShopMenu>("ShopMenu");
 		Assert.Same(shop.coinReward, shop.audio.clip);
 		Assert.True(shop.audio.isPlaying);
@@ -263,12 +264,12 @@ public class MenuTests : GameTest
 		Load("Shop");
 		Player.Coins = 1500;
 		Post(new Notification(NotificationType.OnBoughtItem));
-		Assert.Equal("1500", Text("Coins"));
-		Assert.Equal("BUY", Text("NoAds"));
+		Assert.Equal("1500", Label("Coins"));
+		Assert.Equal("BUY", Label("NoAds"));
 
 		Player.NoAdsPurchased = 1;
 		Post(new Notification(NotificationType.OnBoughtItem));
-		Assert.Equal("DONE!", Text("NoAds"));
+		Assert.Equal("DONE!", Label("NoAds"));
 	}
 
 	[Fact]

@@ -69,11 +69,7 @@ namespace UnityEngine
 			if (!t.gameObject.activeInHierarchy)
 				return;
 
-			foreach (Component c in t.gameObject.components)
-			{
-				if (c is T)
-					found.Add((T)c);
-			}
+			found.AddRange(t.GetComponents<T>());
 
 			foreach (Transform child in t.children)
 				Collect(child, found);
