@@ -168,6 +168,7 @@ public class EnemyBehaviour : MonoBehaviour
 				}else
 				{
 					Speed = Speed + SpeedIncrement;
+					EditableSpeed = Speed;
 					timeForSpeed = 0.0f;
 					CanIncrementSpeed = false;
 				}

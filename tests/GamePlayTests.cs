@@ -294,6 +294,7 @@ public class GamePlayTests : GameTest
 		Post(new FloatNotification(NotificationType.OnSpeedUp, 5f));
 		Frames(1.1f);
 		Assert.Equal(15f, enemy.Speed);
+		Assert.Equal(15f, enemy.FinalSpeed);
 		Post(new BoolNotification(NotificationType.OnTouchedScreenAccel, true));
 		Frames(0.1f);
 		Assert.InRange(enemy.FinalSpeed, 15.5f, 24f);
@@ -301,7 +302,7 @@ public class GamePlayTests : GameTest
 		Assert.InRange(enemy.FinalSpeed, 24f, 25f);
 		Post(new BoolNotification(NotificationType.OnTouchedScreenAccel, false));
 		Engine.Frame(Step);
-		Assert.InRange(enemy.FinalSpeed, 14.5f, 15f);
+		Assert.Equal(15f, enemy.FinalSpeed);
 	}
 
 	[Fact]
