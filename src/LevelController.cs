@@ -402,9 +402,9 @@ public class LevelController : MonoBehaviour
 
     private void OnAcceleration(Notification note)
     {
-        bool message = ((BoolNotification)note).varBool;
+        bool accelerate = ((BoolNotification)note).varBool;
 
-        if (message)
+        if (accelerate)
         {
             screenTouchedAccel = true;
 
@@ -481,8 +481,8 @@ public class LevelController : MonoBehaviour
         }
         else
         {
-                    AndroidMessage message = AndroidMessage.Create("Sky Wars: Mine Airplane Combat", "Sorry! there are no videos available at the moment.");
-                message.addEventListener(CEvent.COMPLETE, OnMessageClose);
+            AndroidMessage msg = AndroidMessage.Create("Sky Wars: Mine Airplane Combat", "Sorry! there are no videos available at the moment.");
+            msg.addEventListener(CEvent.COMPLETE, OnMessageClose);
         }
     }
   

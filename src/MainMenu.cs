@@ -24,8 +24,8 @@ public class MainMenu : MonoBehaviour
 
 		musicManager = GameObject.Find("MusicManager").GetComponent<MusicManager>();
 
-		bool result = SingletonPlayerPref.Instance.SoundOption > 0;
-		AudioListener.pause = !result;
+		bool soundOn = SingletonPlayerPref.Instance.SoundOption > 0;
+		AudioListener.pause = !soundOn;
 
 		if (!musicManager.IsMusicPlaying())
 		{

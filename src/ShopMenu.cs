@@ -38,9 +38,9 @@ public class ShopMenu : MonoBehaviour {
 												if(Application.platform == RuntimePlatform.Android){
 																if(SA_Singleton<AndroidInAppPurchaseManager>.instance.IsConnectd 
 										&& SA_Singleton<AndroidInAppPurchaseManager>.instance.IsInventoryLoaded){
-																				GoogleProductTemplate nt = SA_Singleton<AndroidInAppPurchaseManager>.instance.inventory.GetProductDetails("com.wellanorgames.skywarsfree.noads");
-																				if (nt != null) {
-																								PriceNoAds.text = nt.price;
+																				GoogleProductTemplate product = SA_Singleton<AndroidInAppPurchaseManager>.instance.inventory.GetProductDetails("com.wellanorgames.skywarsfree.noads");
+																				if (product != null) {
+																								PriceNoAds.text = product.price;
 																				} else {
 																								PriceNoAds.text = "BUY";
 																								SA_Singleton<AndroidInAppPurchaseManager>.instance.loadStore();
@@ -77,10 +77,10 @@ public class ShopMenu : MonoBehaviour {
 																if(SingletonPlayerPref.Instance.Coins + coins[i] >= price) {
 																				if(SA_Singleton<AndroidInAppPurchaseManager>.instance.IsConnectd 
 										&& SA_Singleton<AndroidInAppPurchaseManager>.instance.IsInventoryLoaded){
-																								GoogleProductTemplate nt = SA_Singleton<AndroidInAppPurchaseManager>.instance.inventory.GetProductDetails(packageNames[i]);
-																								if (nt != null) {
+																								GoogleProductTemplate product = SA_Singleton<AndroidInAppPurchaseManager>.instance.inventory.GetProductDetails(packageNames[i]);
+																								if (product != null) {
 																												AndroidDialog dialog = AndroidDialog.Create("Not enough coins!", 
-																																														"You need " +  missingCoins.ToString() + " more coins. Buy " + coins[i].ToString() + " for " + nt.price + "?",
+																																														"You need " +  missingCoins.ToString() + " more coins. Buy " + coins[i].ToString() + " for " + product.price + "?",
 																																														"Buy",
 																																														"Cancel");
 																												SingletonPlayerPref.Instance.PackageToBuy = packageNames[i];

@@ -945,31 +945,31 @@ public class SingletonPlayerPref
 	{
 		
 		// Which element is the player using to show the right value?
-		int PlayerSpeedLevel = 0;
+		int PlayerScoreLevel = 0;
 
 		SingletonPlayerPref instance = Instance;
 		
 		switch (Instance.PlayerAirplane) {
 			
 		case 0:
-			PlayerSpeedLevel = instance.FirstScoreLevel;
+			PlayerScoreLevel = instance.FirstScoreLevel;
 			break;
 			
 		case 1:
-			PlayerSpeedLevel = instance.SecondScoreLevel;
+			PlayerScoreLevel = instance.SecondScoreLevel;
 			break;
 			
 		case 2:
-			PlayerSpeedLevel = instance.ThirdScoreLevel;
+			PlayerScoreLevel = instance.ThirdScoreLevel;
 			break;
 			
 		case 3:
-			PlayerSpeedLevel = instance.ForthScoreLevel;
+			PlayerScoreLevel = instance.ForthScoreLevel;
 			break;
 
 		}
 		
-		return PlayerSpeedLevel;
+		return PlayerScoreLevel;
 		
 	}
 

@@ -8,7 +8,7 @@ public class TerrainMovement : MonoBehaviour {
 
 	private Vector3 RestartPosition;
 
-	private Vector3 EndPoint;
+	private Vector3 Velocity;
 
 	private bool PlayerTouchedScreen;
 
@@ -18,7 +18,7 @@ public class TerrainMovement : MonoBehaviour {
 		// Restart position for the terrain
 		RestartPosition = new Vector3  (transform.position.x, transform.position.y, 323.4f);
 
-		EndPoint = new Vector3 (0, 0, TerrainSpeed);
+		Velocity = new Vector3 (0, 0, TerrainSpeed);
 
 		// Adding the listener for the player touching the screen 
 		NotificationCenter.defaultCenter.addListener(OnTouchedScreenAccel, NotificationType.OnTouchedScreenAccel);
@@ -37,7 +37,7 @@ public class TerrainMovement : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.Translate (EndPoint * Time.deltaTime);
+		transform.Translate (Velocity * Time.deltaTime);
 
 		if (transform.position.z < -150) {
 			transform.position = RestartPosition;
@@ -52,9 +52,9 @@ public class TerrainMovement : MonoBehaviour {
 				TerrainTouchSpeed = TouchSpeedLimiter;
 			}
 
-			EndPoint.z = TerrainTouchSpeed;
+			Velocity.z = TerrainTouchSpeed;
 		} else {
-			EndPoint.z = TerrainSpeed;
+			Velocity.z = TerrainSpeed;
 		}
 	
 	}
@@ -62,21 +62,21 @@ public class TerrainMovement : MonoBehaviour {
 	// Player pressed the screen
 	void OnTouchedScreenAccel(Notification note) {
 
-		BoolNotification BoolVar = note as BoolNotification;
+		BoolNotification boolMessage = note as BoolNotification;
 
-		PlayerTouchedScreen = BoolVar.varBool;
+		PlayerTouchedScreen = boolMessage.varBool;
 
 	}
 
 	// Game difficulty increased
 	void OnSpeedUp(Notification note) {
 
-		FloatNotification BoolVar = note as FloatNotification;
+		FloatNotification floatMessage = note as FloatNotification;
 
-		TerrainSpeed -= BoolVar.varFloat;
+		TerrainSpeed -= floatMessage.varFloat;
 
 		if (TerrainSpeed <= TouchSpeedLimiter) {
-			TouchSpeedLimiter -= BoolVar.varFloat;
+			TouchSpeedLimiter -= floatMessage.varFloat;
 		}
 
 	}
