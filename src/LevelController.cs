@@ -160,7 +160,7 @@ public class LevelController : MonoBehaviour
         TAlpha[0].from = 0f;
         TAlpha[0].to = 1f;
 
-        Go.transform.localPosition = new Vector3(((float)Screen.width + Go.width)/2f + LabelOffset, 0f, 0f);
+        Go.transform.localPosition = new Vector3((Screen.width + Go.width)/2f + LabelOffset, 0f, 0f);
         TweenPosition[] Go_TPosition = Go.GetComponents<TweenPosition>();
         Go_TPosition[0].from = Go.transform.localPosition;
 
@@ -512,7 +512,7 @@ public class LevelController : MonoBehaviour
     {
         TweenPosition[] Go_TPosition = Go.GetComponents<TweenPosition>();
         Go_TPosition[1].from = Go.transform.localPosition;
-        Go_TPosition[1].to = new Vector3(-(((float)Screen.width + Go.width)/2f + LabelOffset), 0f, 0f);
+        Go_TPosition[1].to = new Vector3(-((Screen.width + Go.width)/2f + LabelOffset), 0f, 0f);
         Go_TPosition[1].enabled = true;
     }
 

@@ -24,7 +24,7 @@ public class MainMenu : MonoBehaviour
 
 		musicManager = GameObject.Find("MusicManager").GetComponent<MusicManager>();
 
-		bool soundOn = SingletonPlayerPref.Instance.SoundOption > 0;
+		bool soundOn = SingletonPlayerPref.Instance.SoundOption > SingletonPlayerPref.SoundOff;
 		AudioListener.pause = !soundOn;
 
 		if (!musicManager.IsMusicPlaying())

@@ -253,13 +253,13 @@ public class ShopMenu : MonoBehaviour {
 				                                                                                                  "Sorry! there are no videos available at the moment.");
 												
 												//listen the dialog close action
-												msg.addEventListener("complete", OnMessageClose);
+												msg.addEventListener(CEvent.COMPLETE, OnMessageClose);
 
 								}
 				}
 
 				void OnMessageClose (CEvent e){
-								(e.dispatcher as AndroidMessage ).removeEventListener ("complete", OnMessageClose);
+								(e.dispatcher as AndroidMessage ).removeEventListener (CEvent.COMPLETE, OnMessageClose);
 								SingletonPlayerPref.Instance.ShowAdRequested = true;
 								message.type = NotificationType.OnPressedReturnToMenu;
 								NotificationCenter.defaultCenter.postNotification(message);
