@@ -14,7 +14,7 @@ public static class Program
 		int enemies = 0, coins = 0, powerUps = 0, shots = 0;
 		bool introDone = false;
 
-		// The enemy, coin and power-up spawners and the player's guns are not in this commit:
+		// The enemy, coin and power-up spawners and the player's guns are not among the scripts:
 		// the example counts what LevelController and the enemy ask of them.
 		NotificationCenter center = NotificationCenter.defaultCenter;
 		center.addListener(note => enemies++, NotificationType.OnSpawnEnemy);
@@ -63,18 +63,18 @@ public static class Program
 		RunUntil(() => shots > 0);
 		Print("enemy fired at the player from z " + enemy.transform.position.z.ToString("F1"));
 
-		// the player's bullets are not in this commit: the example hits the enemy for them
+		// the player's bullets are not among the scripts: the example hits the enemy for them
 		while (enemy.rigidbody.isKinematic)
 			enemy.ReceiveDamage(1f);
 		Engine.Frame(FrameTime);
 		Print("enemy destroyed: score " + Label("ScoreLabel") + ", handed to gravity " + enemy.rigidbody.useGravity);
 		enemy.gameObject.SendMessage("OnBecameInvisible");
 
-		// the coin is not in this commit: the example posts its pick-up
+		// the coin is not among the scripts: the example posts its pick-up
 		center.postNotification(new Notification(NotificationType.OnCoinGet));
 		Print("coin picked up: coins " + Label("CoinsLabel"));
 
-		// the accelerate button is not in this commit: the example posts its press and release
+		// the accelerate button is not among the scripts: the example posts its press and release
 		center.postNotification(new BoolNotification(NotificationType.OnNitroAccel, true));
 		Frames(25f);
 		Print("accelerating: score " + Label("ScoreLabel") + ", field of view " + level.GameCamera.fieldOfView.ToString("F0")
@@ -83,7 +83,7 @@ public static class Program
 		Frames(1f);
 		Print("released: field of view " + level.GameCamera.fieldOfView.ToString("F0"));
 
-		// the player's airplane takes hits and is destroyed (its damage is not in this commit)
+		// the player's airplane takes hits and is destroyed (its damage is not among the scripts)
 		center.postNotification(new FloatNotification(NotificationType.OnPlayerReceiveDamage, 70f));
 		Print("hit: life " + level.LifeBar.fillAmount.ToString("F1") + (level.LifeBar.color.g == 0f ? " (red)" : ""));
 		center.postNotification(new Notification(NotificationType.OnPlayerDestroyed));

@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public static class Scenes
 {
-	// Loads the scene of that name, as Unity would; a scene this commit has no script for is not built.
+	// Loads the scene of that name, as Unity would; a scene with none of the game's scripts in it is not built.
 	public static void Load(string name)
 	{
 		switch (name)
@@ -153,7 +153,7 @@ public static class Scenes
 		terrain.transform.position = new Vector3(0f, -6f, 100f);
 		terrain.AddComponent<TerrainMovement>();
 
-		// an enemy ahead of the player, facing it, as the enemy spawner (not in this commit) would place it
+		// an enemy ahead of the player, facing it, as the enemy spawner (not among the scripts) would place it
 		GameObject enemy = Make("Enemy", null);
 		enemy.transform.position = new Vector3(0f, 0f, 60f);
 		enemy.transform.rotation = new Quaternion(0f, 1f, 0f, 0f);

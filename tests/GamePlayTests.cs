@@ -4,7 +4,7 @@ using Xunit;
 using static Program;
 
 // Gameplay, game over, enemies, terrain and effects, through the example's GamePlay scene. The posts of parts
-// this commit doesn't hold (the player's hits and death, coins, the accelerate button) are made here.
+// the scripts don't hold (the player's hits and death, coins, the accelerate button) are made here.
 public class GamePlayTests : GameTest
 {
 	private LevelController level;
