@@ -180,7 +180,7 @@ public class GamePlayTests : GameTest
 		Color life = level.LifeBar.color;
 
 		Post(new FloatNotification(NotificationType.OnPlayerReceiveDamage, 50f));
-		Engine.Frame(Step);
+		Engine.Frame(FrameTime);
 		Assert.NotEqual(camera, level.GameCamera.transform.position);
 		Assert.Equal(0.5f, level.LifeBar.fillAmount, 3);
 		Assert.Equal(life, level.LifeBar.color);
@@ -301,7 +301,7 @@ public class GamePlayTests : GameTest
 		Frames(1f);
 		Assert.InRange(enemy.FinalSpeed, 24f, 25f);
 		Post(new BoolNotification(NotificationType.OnTouchedScreenAccel, false));
-		Engine.Frame(Step);
+		Engine.Frame(FrameTime);
 		Assert.Equal(15f, enemy.FinalSpeed);
 	}
 
@@ -310,10 +310,10 @@ public class GamePlayTests : GameTest
 	{
 		Play();
 		EnemyBehaviour enemy = Find<EnemyBehaviour>("Enemy");
-		var shots = Listen(NotificationType.OnSpawnBullets, note => (BulletNotification)note);
+		List<BulletNotification> shots = Listen(NotificationType.OnSpawnBullets, note => (BulletNotification)note);
 		List<Vector3> guns = Listen(NotificationType.OnSpawnBullets, note => ((BulletNotification)note).firstPoint);
 		while (shots.Count == 0)
-			Engine.Frame(Step);
+			Engine.Frame(FrameTime);
 
 		Assert.InRange(enemy.transform.position.z, 20f, 25f);
 		Assert.Equal(enemy.LeftGun.position, guns[0]);
@@ -394,7 +394,7 @@ public class GamePlayTests : GameTest
 		List<float> scales = new List<float>();
 		for (int i = 0; i < 200; i++)
 		{
-			Engine.Frame(Step);
+			Engine.Frame(FrameTime);
 			scales.Add(halo.transform.localScale.x);
 		}
 
@@ -410,15 +410,15 @@ public class GamePlayTests : GameTest
 	public void BillboardTurnsItsFirstVerticesTowardTheRenderingCamera()
 	{
 		Application.LoadLevel("GamePlay");
-		Engine.Frame(Step);
+		Engine.Frame(FrameTime);
 		WFX_ParticleMeshBillboard billboard = Find<WFX_ParticleMeshBillboard>("Enemy");
 		Mesh mesh = billboard.GetComponent<ParticleSystemRenderer>().mesh;
 		Vector3[] first = mesh.vertices;
 		Camera camera = Camera.allCameras[0];
 		camera.transform.rotation = new Quaternion(0f, 0.3826834f, 0f, 0.9238795f);
 
-		Engine.Frame(Step);
-		Engine.Frame(Step);
+		Engine.Frame(FrameTime);
+		Engine.Frame(FrameTime);
 		Quaternion back = Quaternion.Inverse(billboard.transform.rotation);
 		for (int i = 0; i < first.Length; i++)
 			AssertNear(back * (camera.transform.rotation * first[i]), mesh.vertices[i]);
@@ -443,7 +443,7 @@ public class GamePlayTests : GameTest
 			UITexture background = Find<LevelController>("LevelController").BlackBG;
 			background.width = 7;
 			background.gameObject.SetActive(true);
-			Engine.Frame(Step);
+			Engine.Frame(FrameTime);
 			heights.Add(background.mainTexture.height);
 			widths.Add(background.width);
 		}

@@ -11,8 +11,6 @@ using static Program;
 // Each test starts the game afresh: no scene, no saved progress, the stand-ins as a new install finds them.
 public abstract class GameTest
 {
-	protected const float Step = Program.FrameTime;
-
 	protected GameTest()
 	{
 		Engine.LevelLoader = null;
@@ -52,8 +50,8 @@ public abstract class GameTest
 	protected static void Load(string scene)
 	{
 		Application.LoadLevel(scene);
-		Engine.Frame(Step);
-		Engine.Frame(Step);
+		Engine.Frame(FrameTime);
+		Engine.Frame(FrameTime);
 	}
 
 	protected static void Click(string name)
