@@ -311,12 +311,11 @@ public class GamePlayTests : GameTest
 		Play();
 		EnemyBehaviour enemy = Find<EnemyBehaviour>("Enemy");
 		List<BulletNotification> shots = Listen(NotificationType.OnSpawnBullets, note => (BulletNotification)note);
-		List<Vector3> guns = Listen(NotificationType.OnSpawnBullets, note => ((BulletNotification)note).firstPoint);
 		while (shots.Count == 0)
 			Engine.Frame(FrameTime);
 
 		Assert.InRange(enemy.transform.position.z, 20f, 25f);
-		Assert.Equal(enemy.LeftGun.position, guns[0]);
+		Assert.Equal(enemy.LeftGun.position, shots[0].firstPoint);
 		Assert.Equal(enemy.RightGun.position, shots[0].secondPoint);
 		Assert.Equal(enemy.FinalSpeed, shots[0].speed);
 		Assert.Equal("Enemy", shots[0].tag);
