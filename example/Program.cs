@@ -111,7 +111,7 @@ public static class Program
 	}
 
 	// frames until done, a minute of game time at most
-	private static void RunUntil(System.Func<bool> done)
+	public static void RunUntil(System.Func<bool> done)
 	{
 		for (int frame = 0; !done(); frame++)
 		{

@@ -311,8 +311,7 @@ public class GamePlayTests : GameTest
 		Play();
 		EnemyBehaviour enemy = Find<EnemyBehaviour>("Enemy");
 		List<BulletNotification> shots = Listen(NotificationType.OnSpawnBullets, note => (BulletNotification)note);
-		while (shots.Count == 0)
-			Engine.Frame(FrameTime);
+		RunUntil(() => shots.Count > 0);
 
 		Assert.InRange(enemy.transform.position.z, 20f, 25f);
 		Assert.Equal(enemy.LeftGun.position, shots[0].firstPoint);
