@@ -84,7 +84,7 @@ public class MainMenu : MonoBehaviour
 	private void OnClick()
 	{	if (UICamera.currentTouch != null && UICamera.currentTouch.current != null)
 		{
-			string name = (UICamera.currentTouch.current).name;
+			string name = UICamera.currentTouch.current.name;
 
 			if (name == "Go1")
 			{

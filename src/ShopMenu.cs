@@ -152,8 +152,7 @@ public class ShopMenu : MonoBehaviour {
 
 				private int GetPriceByLevel(int level) {
 								level++;
-								int price = level < 5 ? UPGRADE_PRICE * level: (6 * UPGRADE_PRICE) + (UPGRADE_PRICE * 2 * (level % 5)); 
-								return price;
+								return level < 5 ? UPGRADE_PRICE * level: (6 * UPGRADE_PRICE) + (UPGRADE_PRICE * 2 * (level % 5)); 
 
 				}
 
